@@ -200,7 +200,7 @@ namespace ListBoxPerformance
 
                 this.movieRating = value;
 
-                this.OnPropertyChanged("MovieRating");
+                this.OnPropertyChanged("Rating");
             }
         }
 
@@ -240,7 +240,7 @@ namespace ListBoxPerformance
 
                 this.movieGenre = value;
 
-                this.OnPropertyChanged("MovieGenre");
+                this.OnPropertyChanged("Genre");
             }
         }
 
