@@ -36,7 +36,7 @@ namespace PhoneHost
                 Console.WriteLine(page);
             }
 
-            app.ApplicationLifetimeObjects.OfType<PhoneApplicationService>().Single().OnClosing();
+            Service(app).OnClosing();
 
             return 0;
         }
@@ -51,7 +51,7 @@ namespace PhoneHost
             XDocument manifest = XDocument.Load(assembly.GetManifestResourceStream(assembly.GetName().Name + ".Properties.WMAppManifest.xml"));
             string page = manifest.Descendants("DefaultTask").Single().Attribute("NavigationPage").Value;
 
-            app.ApplicationLifetimeObjects.OfType<PhoneApplicationService>().Single().OnLaunching();
+            Service(app).OnLaunching();
 
             if (!app.RootFrame.Navigate(new Uri("/" + page, UriKind.Relative)))
             {
@@ -68,6 +68,11 @@ namespace PhoneHost
             PropertyInfo property = element.GetType().GetProperty(parts[1]);
 
             property.SetValue(element, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(parts[2]));
+        }
+
+        private static PhoneApplicationService Service(App app)
+        {
+            return app.ApplicationLifetimeObjects.OfType<PhoneApplicationService>().Single();
         }
     }
 }
