@@ -36,7 +36,7 @@ namespace JumpListWithLargeData
 
                 // This cycles through the nine titles. Item 1 gets title 0 and Images/1.png, and
                 // item 10 wraps back to them.
-                if (titleIndex % 9 == 0)
+                if (titleIndex % titles.Count == 0)
 				{
 					titleIndex = 0;
 				}
